@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class management : MonoBehaviour
+{
+	public GameObject BoostShow;
+
+	/// <summary>
+	/// Sets the velocity to 50 along the facing direction, replacing the current speed, and shows
+	/// the boost marker for 5 seconds.
+	/// </summary>
+	public void Boost ()
+	{
+		BoostShow.SetActive (true);
+		gameObject.GetComponent<Rigidbody> ().velocity = transform.forward * 50;
+		Invoke ("func", 5);
+	}
+
+	void func ()
+	{
+		BoostShow.SetActive (false);
+	}
+}
