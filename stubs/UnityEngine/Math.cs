@@ -87,8 +87,8 @@ namespace UnityEngine
 
 		static float Wrap (float angle)
 		{
-			angle %= 360f;
-			return angle < 0 ? angle + 360f : angle;
+			angle -= 360f * (float)Math.Floor (angle / 360f);
+			return angle >= 359.9999f ? 0f : angle + 0f;
 		}
 
 		public static Quaternion operator * (Quaternion a, Quaternion b)
