@@ -55,7 +55,7 @@ public static class Scenes
 		menu.StartCanvas = Canvas ("StartCanvas", false);
 		menu.LevelCanvas = Canvas ("LevelCanvas", false);
 		menu.QuitCanvas = Canvas ("QuitCanvas", false);
-		menu.LoadingCanvas = Canvas ("LoadingCanvas", true);
+		menu.LoadingCanvas = Canvas ("LoadingCanvas", false);
 		menu.TruckCanvas = Canvas ("TruckCanvas", false);
 		menu.EnviorCanvas = Canvas ("EnviorCanvas", false);
 		menu.soundon = Obj ("SoundOn", menu.StartCanvas.transform);

@@ -38,7 +38,7 @@ namespace admob
 		// What is up, by name: size and position, and the unit of a native banner.
 		internal readonly SortedDictionary<string, string> banners = new SortedDictionary<string, string> ();
 		internal readonly SortedDictionary<string, string> nativeBanners = new SortedDictionary<string, string> ();
-		bool interstitialReady;
+		internal bool interstitialReady;
 
 		public static Admob Instance ()
 		{
@@ -109,7 +109,7 @@ namespace Heyzap
 {
 	public static class HZInterstitialAd
 	{
-		static bool available;
+		internal static bool available;
 
 		public static bool IsAvailable ()
 		{

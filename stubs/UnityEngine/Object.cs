@@ -23,6 +23,28 @@ namespace UnityEngine
 			return (object)o != null && o.alive;
 		}
 
+		// As in Unity, a destroyed object equals null.
+		public static bool operator == (Object a, Object b)
+		{
+			bool aGone = !a, bGone = !b;
+			return aGone || bGone ? aGone && bGone : ReferenceEquals (a, b);
+		}
+
+		public static bool operator != (Object a, Object b)
+		{
+			return !(a == b);
+		}
+
+		public override bool Equals (object other)
+		{
+			return base.Equals (other);
+		}
+
+		public override int GetHashCode ()
+		{
+			return base.GetHashCode ();
+		}
+
 		public static void Destroy (Object obj, float t = 0f)
 		{
 			Engine.Destroy (obj, t);
