@@ -50,7 +50,7 @@ public static class Program
 	static void Click (string target)
 	{
 		string[] parts = (target ?? "").Split ('.');
-		MonoBehaviour script = parts.Length != 2 ? null : Engine.objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components)
+		MonoBehaviour script = parts.Length != 2 ? null : Engine.ActiveObjects ().SelectMany (go => go.components)
 			.OfType<MonoBehaviour> ().FirstOrDefault (b => b.isActiveAndEnabled && b.GetType ().Name == parts [0]);
 		MethodInfo handler = script == null ? null : script.GetType ().GetMethod (parts [1], Type.EmptyTypes);
 		if (handler == null) {
@@ -84,7 +84,7 @@ public static class Program
 	static void Show ()
 	{
 		Engine.Out.WriteLine ("scene " + Engine.sceneName);
-		foreach (GameObject go in Engine.objects.Where (o => o.activeInHierarchy)) {
+		foreach (GameObject go in Engine.ActiveObjects ()) {
 			string line = go.name + (go.tag == "Untagged" ? "" : " [" + go.tag + "]");
 			if (go.transform.position != Vector3.zero)
 				line += " position " + go.transform.position;
