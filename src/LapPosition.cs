@@ -69,12 +69,38 @@ public class LapPosition : MonoBehaviour
 
     void Update()
     {
+        // Once a result is up the race is decided, so it is not decided again on later frames.
+        if (WinorFail.activeSelf)
+            return;
+
         //Navigation object
         navigator.transform.localPosition = new Vector3(0, carController.FrontLeftWheelCollider.transform.localPosition.y, carController.FrontLeftWheelCollider.transform.localPosition.z);
 
          // The rival list is looked up again every frame so that removed cars are no longer
          // counted.
          AICars = GameObject.FindGameObjectsWithTag("Vehicle");
+
+        // A slot past the end of the list has lost its rival, so the place it added comes off.
+        if (AICars.Length < 4 && increAded3)
+        {
+            increAded3 = false;
+            posi--;
+        }
+        if (AICars.Length < 3 && increAded2)
+        {
+            increAded2 = false;
+            posi--;
+        }
+        if (AICars.Length < 2 && increAded1)
+        {
+            increAded1 = false;
+            posi--;
+        }
+        if (AICars.Length < 1 && increAded)
+        {
+            increAded = false;
+            posi--;
+        }
 
         #region PossesionCalculation
 
@@ -234,9 +260,8 @@ public class LapPosition : MonoBehaviour
 
         else if (AICars.Length == 0)
         {
-            // Any value up to 15 passes, including 0, so an unset key for the other pack also
-            // takes this branch.
-            if (PlayerPrefs.GetInt("LevelNumber") <= 15 || PlayerPrefs.GetInt("levelNumberDesert") <= 15)
+            // Both keys must be at most 15; the other pack's key is 0 while this one is played.
+            if (PlayerPrefs.GetInt("LevelNumber") <= 15 && PlayerPrefs.GetInt("levelNumberDesert") <= 15)
             {
                 gameObject.GetComponent<RCC_CarControllerV3>().KillOrStartEngine();
                 WinorFail.SetActive(true);
@@ -464,7 +489,7 @@ public class LapPosition : MonoBehaviour
                         // first and second place count as a win.
                         if (PlayerPrefs.GetInt("PlayerPos") == 1 || PlayerPrefs.GetInt("PlayerPos") == 2)
                         {
-                            if (PlayerPrefs.GetInt("LevelNumber") <= 15 || PlayerPrefs.GetInt("levelNumberDesert") <= 15)
+                            if (PlayerPrefs.GetInt("LevelNumber") <= 15 && PlayerPrefs.GetInt("levelNumberDesert") <= 15)
                             {
                                 gameObject.GetComponent<RCC_CarControllerV3>().KillOrStartEngine();
                                 WinorFail.SetActive(true);

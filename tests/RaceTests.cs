@@ -148,10 +148,34 @@ public class RaceTests : Play
 		Run ("wait 7.1", "drive 4", "wait 16");
 		Assert.Empty (ActiveNames (rivals));
 		Assert.Equal ("YOU WIN THIS RACE", Part<Text> ("WFText").text);
+		Assert.Equal ("1 / 1", Part<Text> ("Position").text);
+		Run ("wait 0.02");
+		Assert.False (Part<RCC_CarControllerV3> ("CarRed").engineRunning);
+		Run ("wait 0.02");
+		Assert.False (Part<RCC_CarControllerV3> ("CarRed").engineRunning);
 		Run ("wait 3");
 		Assert.Equal ("EndingScreen", Engine.sceneName);
 		Assert.Equal (1, PlayerPrefs.GetInt ("winorretry"));
 		Assert.Equal (11, PlayerPrefs.GetInt ("LevelNumber"));
+	}
+
+	[Fact]
+	public void RivalsKnockedOutAheadOfThePlayerLeaveItsPosition ()
+	{
+		Race (2);
+		Run ("wait 26");
+		Assert.Equal ("4 / 4", Part<Text> ("Position").text);
+	}
+
+	[Fact]
+	public void WithNoRivalLeftOnTheLastLevelTheWinGoesBackToTheStart ()
+	{
+		Race (16);
+		foreach (string rival in rivals)
+			Find (rival).SetActive (false);
+		Run ("wait 3.1");
+		Assert.Equal ("StartScreen", Engine.sceneName);
+		Assert.Equal (16, PlayerPrefs.GetInt ("LevelNumber"));
 	}
 
 	[Fact]
@@ -201,6 +225,11 @@ public class RaceTests : Play
 		Run ("wait 91.5");
 		Assert.Equal (result, Part<Text> ("WFText").text);
 		Assert.False (Active ("Timer"));
+		RCC_CarControllerV3 car = GameObject.FindGameObjectWithTag ("Player").GetComponent<RCC_CarControllerV3> ();
+		Run ("wait 0.02");
+		Assert.False (car.engineRunning);
+		Run ("wait 0.02");
+		Assert.False (car.engineRunning);
 		Run ("wait 3");
 		Assert.Equal (next, Engine.sceneName);
 	}
