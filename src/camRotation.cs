@@ -24,7 +24,7 @@ public class camRotation : MonoBehaviour
 	
 		StartImage.SetActive (false);
 
-		// The RCC camera stays off until RccActive, so it does not fight the orbit in Update.
+		// The RCC camera stays off until the orbit ends, so it does not fight the orbit in Update.
 		this.gameObject.GetComponent<RCC_Camera> ().enabled = false;
 
 		AICars = GameObject.FindGameObjectsWithTag ("Vehicle");
@@ -41,7 +41,6 @@ public class camRotation : MonoBehaviour
 
 	void RccActive ()
 	{				
-		GetComponent<RCC_Camera> ().enabled = true;
 		StartCoroutine ("StartingGame");
 	}
 
@@ -64,7 +63,8 @@ public class camRotation : MonoBehaviour
 		for (int i = 0; i < AICars.Length; i++) {
 			AICars [i].GetComponent<Rigidbody> ().constraints = RigidbodyConstraints.None;
 		}
-		// Removing the component stops the orbiting in Update.
+		// Removing the component stops the orbiting in Update, and the RCC camera takes over.
+		GetComponent<RCC_Camera> ().enabled = true;
 		Destroy (this.gameObject.GetComponent<camRotation> ());
 	}
 }

@@ -31,7 +31,7 @@ public class UtilityTests : Play
 		});
 		Assert.False (camera.GetComponent<RCC_Camera> ().enabled);
 		Run ("wait 1.5");
-		Assert.True (camera.GetComponent<RCC_Camera> ().enabled);
+		Assert.False (camera.GetComponent<RCC_Camera> ().enabled);
 		Assert.True (camera.transform.position.z > 0.1f);
 		Assert.Equal (10f, new Vector3 (camera.transform.position.x, 0, camera.transform.position.z).magnitude, 3);
 		Assert.Equal ("3", camera.GetComponent<camRotation> ().img.sprite.name);
@@ -42,6 +42,7 @@ public class UtilityTests : Play
 		Assert.Equal (RigidbodyConstraints.None, rival.GetComponent<Rigidbody> ().constraints);
 		Assert.False (Active ("Panel"));
 		Assert.Null (camera.GetComponent<camRotation> ());
+		Assert.True (camera.GetComponent<RCC_Camera> ().enabled);
 	}
 
 	[Fact]
