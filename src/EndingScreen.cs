@@ -47,9 +47,9 @@ public class EndingScreen : MonoBehaviour {
                 else if (Admob.Instance().isInterstitialReady())
                 {
                     Admob.Instance().showInterstitial();
-                    // Requests the next interstitial right away so a later visit has one ready.
-                    Admob.Instance().loadInterstitial();
                 }
+                // Requests the next interstitial right away so a later visit has one ready.
+                Admob.Instance().loadInterstitial();
             }
 		} else if (PlayerPrefs.GetInt ("winorretry") == 1) {
 			//If user win next level
@@ -67,8 +67,8 @@ public class EndingScreen : MonoBehaviour {
                 else if (Admob.Instance().isInterstitialReady())
                 {
                     Admob.Instance().showInterstitial();
-                    Admob.Instance().loadInterstitial();
                 }
+                Admob.Instance().loadInterstitial();
             }
 		}
 	}

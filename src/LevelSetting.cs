@@ -37,7 +37,7 @@ public class LevelSetting : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows an interstitial only if one is ready and queues the next one at once. It then swaps
+	/// Shows an interstitial only if one is ready and queues the next one either way. It then swaps
 	/// the small banner for a medium rectangle under the same "defaultBanner" id.
 	/// </summary>
 	public void LoadLevelADs ()
@@ -46,8 +46,8 @@ public class LevelSetting : MonoBehaviour
 		if (PlayerPrefs.GetInt ("ADSUNLOCK") == 0) {
 			if (admob.Admob.Instance ().isInterstitialReady ()) {
 				admob.Admob.Instance ().showInterstitial ();
-				admob.Admob.Instance ().loadInterstitial ();
 			}
+			admob.Admob.Instance ().loadInterstitial ();
 			// The banner is removed before it is shown again so that only one banner exists under
 			// the id.
 			admob.Admob.Instance ().removeBanner ("defaultBanner");

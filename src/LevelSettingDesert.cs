@@ -40,10 +40,10 @@ public class LevelSettingDesert: MonoBehaviour {
 		if (PlayerPrefs.GetInt("ADSUNLOCK") == 0) {
 			if (Admob.Instance ().isInterstitialReady ()) {
 				Admob.Instance ().showInterstitial ();
-				// Requests the next interstitial right after showing one, so one can be ready for
-				// the next call.
-				Admob.Instance ().loadInterstitial ();
 			}
+			// Requests the next interstitial whether or not one was shown, so one can be ready
+			// for the next call.
+			Admob.Instance ().loadInterstitial ();
 
 			// Removes any banner named defaultBanner before showing a new one under that name.
 			Admob.Instance ().removeBanner ("defaultBanner");

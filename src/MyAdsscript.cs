@@ -35,10 +35,10 @@ public class MyAdsscript : MonoBehaviour {
 	public void Admob(){
 	
 		if (admob.Admob.Instance().isInterstitialReady()) {
-    		// A new interstitial is requested only when one is already ready.
-    		admob.Admob.Instance().loadInterstitial();
     		admob.Admob.Instance().showInterstitial();
    		}
+		// Requested on every call, so one is ready for a later call.
+		admob.Admob.Instance().loadInterstitial();
 		
 	}
 	public void RewardedVideo(){
@@ -48,9 +48,9 @@ public class MyAdsscript : MonoBehaviour {
 	
 		if ( Heyzap.HZInterstitialAd.IsAvailable() ) {
 
-			Heyzap.HZInterstitialAd.fetch();
 			Heyzap.HZInterstitialAd.Show();
 		}
+		Heyzap.HZInterstitialAd.fetch();
 		
 	}
 

@@ -53,6 +53,7 @@ public class EndingTests : Play
 		Engine.Load ("EndingScreen");
 		Engine.Load ("EndingScreen");
 		Assert.Single (System.Text.RegularExpressions.Regex.Matches (output.ToString (), "AdMob interstitial shown"));
+		Assert.True (admob.Admob.Instance ().isInterstitialReady ());
 	}
 
 	[Fact]

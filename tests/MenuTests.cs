@@ -156,7 +156,6 @@ public class MenuTests : Play
 		Run ("click LevelSetting.LoadLevelADs");
 		Assert.DoesNotContain ("interstitial shown", output.ToString ());
 		Assert.Equal ("300x250 TOP_CENTER", Banner ());
-		admob.Admob.Instance ().loadInterstitial ();
 		Run ("click LevelSettingDesert.LoadLevelADs");
 		Assert.Contains ("[ad] AdMob interstitial shown", output.ToString ());
 		Assert.True (admob.Admob.Instance ().isInterstitialReady ());
@@ -173,8 +172,6 @@ public class MenuTests : Play
 		Assert.Empty (admob.Admob.Instance ().nativeBanners);
 		Assert.DoesNotContain ("shown", output.ToString ());
 		UnityEngine.Advertisements.Advertisement.ready = true;
-		admob.Admob.Instance ().loadInterstitial ();
-		Heyzap.HZInterstitialAd.fetch ();
 		Run ("click MyAdsscript.OnUnity", "click MyAdsscript.Admob", "click MyAdsscript.OnHayzap");
 		Assert.Contains ("Unity Ads video shown", output.ToString ());
 		Assert.Contains ("AdMob interstitial shown", output.ToString ());
