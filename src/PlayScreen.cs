@@ -97,7 +97,7 @@ public class PlayScreen : MonoBehaviour
 			button.Play ();
 		}
 		StartCanvas.enabled = false;
-		LevelCanvas.enabled = true;
+		TruckCanvas.enabled = true;
 	}
 
 	public void LevelbackBtn ()

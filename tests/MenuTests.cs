@@ -11,7 +11,8 @@ public class MenuTests : Play
 		Assert.True (On ("StartCanvas"));
 		Assert.Equal ("320x50 TOP_RIGHT", Banner ());
 		Run ("click PlayScreen.play");
-		Assert.True (On ("LevelCanvas") && !On ("StartCanvas"));
+		Assert.True (On ("TruckCanvas") && !On ("StartCanvas") && !On ("LevelCanvas"));
+		Run ("click PlayScreen.JeepSelectBtn", "click PlayScreen.forestEnvior");
 		admob.Admob.Instance ().banners.Clear ();
 		Run ("click PlayScreen.LevelbackBtn");
 		Assert.True (On ("EnviorCanvas") && !On ("LevelCanvas"));
