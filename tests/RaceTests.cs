@@ -11,6 +11,15 @@ public class RaceTests : Play
 		return names.Where (Active).ToArray ();
 	}
 
+	// Once a result is up, the player's engine stays off frame after frame.
+	static void EngineStaysOff (RCC_CarControllerV3 car)
+	{
+		for (int frame = 0; frame < 2; frame++) {
+			Run ("wait 0.02");
+			Assert.False (car.engineRunning);
+		}
+	}
+
 	static readonly string[] cars = { "CarBlue", "CarLightBlue", "CarRed", "CarGreen" };
 	static readonly string[] rivals = { "YellowAI", "GreyAI", "OffRoadAI", "RedAI" };
 	static readonly string[] points = { "elimationPt1", "elimationPt2", "elimationPt3", "elimationPt4" };
@@ -149,10 +158,7 @@ public class RaceTests : Play
 		Assert.Empty (ActiveNames (rivals));
 		Assert.Equal ("YOU WIN THIS RACE", Part<Text> ("WFText").text);
 		Assert.Equal ("1 / 1", Part<Text> ("Position").text);
-		Run ("wait 0.02");
-		Assert.False (Part<RCC_CarControllerV3> ("CarRed").engineRunning);
-		Run ("wait 0.02");
-		Assert.False (Part<RCC_CarControllerV3> ("CarRed").engineRunning);
+		EngineStaysOff (Part<RCC_CarControllerV3> ("CarRed"));
 		Run ("wait 3");
 		Assert.Equal ("EndingScreen", Engine.sceneName);
 		Assert.Equal (1, PlayerPrefs.GetInt ("winorretry"));
@@ -225,11 +231,7 @@ public class RaceTests : Play
 		Run ("wait 91.5");
 		Assert.Equal (result, Part<Text> ("WFText").text);
 		Assert.False (Active ("Timer"));
-		RCC_CarControllerV3 car = GameObject.FindGameObjectWithTag ("Player").GetComponent<RCC_CarControllerV3> ();
-		Run ("wait 0.02");
-		Assert.False (car.engineRunning);
-		Run ("wait 0.02");
-		Assert.False (car.engineRunning);
+		EngineStaysOff (GameObject.FindGameObjectWithTag ("Player").GetComponent<RCC_CarControllerV3> ());
 		Run ("wait 3");
 		Assert.Equal (next, Engine.sceneName);
 	}
