@@ -36,10 +36,10 @@ public class LapPosition : MonoBehaviour
     /// player passes it again. Slot k follows AICars[k], and that index can move when cars are
     /// destroyed.
     /// </summary>
-    private bool increAded;
-    private bool increAded1;
-    private bool increAded2;
-    private bool increAded3;
+    private bool rivalAhead0;
+    private bool rivalAhead1;
+    private bool rivalAhead2;
+    private bool rivalAhead3;
     public Text timing;
     private float timer;
     private int minutes, seconds;
@@ -81,24 +81,24 @@ public class LapPosition : MonoBehaviour
          AICars = GameObject.FindGameObjectsWithTag("Vehicle");
 
         // A slot past the end of the list has lost its rival, so the place it added comes off.
-        if (AICars.Length < 4 && increAded3)
+        if (AICars.Length < 4 && rivalAhead3)
         {
-            increAded3 = false;
+            rivalAhead3 = false;
             posi--;
         }
-        if (AICars.Length < 3 && increAded2)
+        if (AICars.Length < 3 && rivalAhead2)
         {
-            increAded2 = false;
+            rivalAhead2 = false;
             posi--;
         }
-        if (AICars.Length < 2 && increAded1)
+        if (AICars.Length < 2 && rivalAhead1)
         {
-            increAded1 = false;
+            rivalAhead1 = false;
             posi--;
         }
-        if (AICars.Length < 1 && increAded)
+        if (AICars.Length < 1 && rivalAhead0)
         {
-            increAded = false;
+            rivalAhead0 = false;
             posi--;
         }
 
@@ -110,53 +110,53 @@ public class LapPosition : MonoBehaviour
             {
                 // The player's count must be strictly lower to lose a place and strictly higher to
                 // regain it. When the counts are equal, the position does not change.
-                if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded)
+                if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead0)
                 {
                     posi++;
-                    increAded = true;
+                    rivalAhead0 = true;
                 }
-                else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded)
+                else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead0)
                 {
-                    increAded = false;
+                    rivalAhead0 = false;
                     posi--;
                 }
             }
             if (AICars[1] != null)
             {
-                if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded1)
+                if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead1)
                 {
                     posi++;
-                    increAded1 = true;
+                    rivalAhead1 = true;
                 }
-                else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1)
+                else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead1)
                 {
-                    increAded1 = false;
+                    rivalAhead1 = false;
                     posi--;
                 }
             }
             if (AICars[2] != null)
             {
-                if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded2)
+                if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead2)
                 {
                     posi++;
-                    increAded2 = true;
+                    rivalAhead2 = true;
                 }
-                else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2)
+                else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead2)
                 {
-                    increAded2 = false;
+                    rivalAhead2 = false;
                     posi--;
                 }
             }
             if (AICars[3] != null)
             {
-                if (totalWaypointPassed < AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded3)
+                if (totalWaypointPassed < AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead3)
                 {
                     posi++;
-                    increAded3 = true;
+                    rivalAhead3 = true;
                 }
-                else if (totalWaypointPassed > AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded3)
+                else if (totalWaypointPassed > AICars[3].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead3)
                 {
-                    increAded3 = false;
+                    rivalAhead3 = false;
                     posi--;
                 }
             }
@@ -168,40 +168,40 @@ public class LapPosition : MonoBehaviour
         {
                 if (AICars[0] != null)
                 {
-                    if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded)
+                    if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead0)
                     {
                         posi++;
-                        increAded = true;
+                        rivalAhead0 = true;
                     }
-                    else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded)
+                    else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead0)
                     {
-                        increAded = false;
+                        rivalAhead0 = false;
                         posi--;
                     }
                 }
                 if (AICars[1] != null)
                 {
-                    if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded1)
+                    if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead1)
                     {
                         posi++;
-                        increAded1 = true;
+                        rivalAhead1 = true;
                     }
-                    else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1)
+                    else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead1)
                     {
-                        increAded1 = false;
+                        rivalAhead1 = false;
                         posi--;
                     }
                 }
                 if (AICars[2] != null)
                 {
-                    if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded2)
+                    if (totalWaypointPassed < AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead2)
                     {
                         posi++;
-                        increAded2 = true;
+                        rivalAhead2 = true;
                     }
-                    else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded2)
+                    else if (totalWaypointPassed > AICars[2].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead2)
                     {
-                        increAded2 = false;
+                        rivalAhead2 = false;
                         posi--;
                     }
                 }
@@ -213,27 +213,27 @@ public class LapPosition : MonoBehaviour
         {
             if (AICars[0] != null)
             {
-                if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded)
+                if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead0)
                 {
                     posi++;
-                    increAded = true;
+                    rivalAhead0 = true;
                 }
-                else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded)
+                else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead0)
                 {
-                    increAded = false;
+                    rivalAhead0 = false;
                     posi--;
                 }
             }
             if (AICars[1] != null)
             {
-                if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded1)
+                if (totalWaypointPassed < AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead1)
                 {
                     posi++;
-                    increAded1 = true;
+                    rivalAhead1 = true;
                 }
-                else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded1)
+                else if (totalWaypointPassed > AICars[1].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead1)
                 {
-                    increAded1 = false;
+                    rivalAhead1 = false;
                     posi--;
                 }
             }
@@ -243,14 +243,14 @@ public class LapPosition : MonoBehaviour
         {
             if (AICars[0] != null)
             {
-                if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !increAded)
+                if (totalWaypointPassed < AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && !rivalAhead0)
                 {
                     posi++;
-                    increAded = true;
+                    rivalAhead0 = true;
                 }
-                else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && increAded)
+                else if (totalWaypointPassed > AICars[0].GetComponent<RCC_AICarController>().totalWaypointPassed && rivalAhead0)
                 {
-                    increAded = false;
+                    rivalAhead0 = false;
                     posi--;
                 }
             }
@@ -266,14 +266,14 @@ public class LapPosition : MonoBehaviour
                 gameObject.GetComponent<RCC_CarControllerV3>().KillOrStartEngine();
                 WinorFail.SetActive(true);
                 WFText.text = "YOU WIN THIS RACE";
-                Invoke("func1", 3);
+                Invoke("WinByKnockout", 3);
             }
             else if (PlayerPrefs.GetInt("LevelNumber") == 16 || PlayerPrefs.GetInt("levelNumberDesert") == 16)
             {
                 gameObject.GetComponent<RCC_CarControllerV3>().KillOrStartEngine();
                 WinorFail.SetActive(true);
                 WFText.text = "YOU WIN THIS RACE";
-                Invoke("func2", 3);
+                Invoke("WinLastByKnockout", 3);
             }
             
         }
@@ -284,9 +284,7 @@ public class LapPosition : MonoBehaviour
             PlayerPrefs.SetInt("PlayerPos", posi);
             // The total shown counts the player plus the rivals still present. For example, 3 AI
             // cars give "posi / 4".
-            int one = AICars.Length;
-            int two = one + 1;
-            pos.text = (posi + " / " + two).ToString();
+            pos.text = posi + " / " + (AICars.Length + 1);
         }
 
         #endregion pos print
@@ -312,7 +310,7 @@ public class LapPosition : MonoBehaviour
                     WinorFail.SetActive(true);
                     WFText.text = "YOU WIN THIS RACE";
                     timing.gameObject.SetActive(false);
-                    Invoke("func3", 3);
+                    Invoke("Win", 3);
                 }
                 else if (PlayerPrefs.GetInt("levelNumberDesert") <= 15 && PlayerPrefs.GetInt("levelNumberDesert") >= 1)
                 {
@@ -320,7 +318,7 @@ public class LapPosition : MonoBehaviour
                     WinorFail.SetActive(true);
                     WFText.text = "YOU WIN THIS RACE";
                     timing.gameObject.SetActive(false);
-                    Invoke("func3", 3);
+                    Invoke("Win", 3);
                 }
                 else if (PlayerPrefs.GetInt("LevelNumber") == 16)
                 {
@@ -328,7 +326,7 @@ public class LapPosition : MonoBehaviour
                     WinorFail.SetActive(true);
                     WFText.text = "YOU WIN THIS RACE";
                     timing.gameObject.SetActive(false);
-                    Invoke("func4", 3);
+                    Invoke("WinLast", 3);
                 }
                 else if (PlayerPrefs.GetInt("levelNumberDesert") == 16)
                 {
@@ -336,7 +334,7 @@ public class LapPosition : MonoBehaviour
                     WinorFail.SetActive(true);
                     WFText.text = "YOU WIN THIS RACE";
                     timing.gameObject.SetActive(false);
-                    Invoke("func4", 3);
+                    Invoke("WinLast", 3);
                 }
             }
             else if ((timer <= 1f) && (posi != 1))
@@ -345,7 +343,7 @@ public class LapPosition : MonoBehaviour
                 WinorFail.SetActive(true);
                 WFText.text = "YOU FAILED";
                 timing.gameObject.SetActive(false);
-                Invoke("func5", 3);
+                Invoke("Fail", 3);
             }
         }
 
@@ -353,9 +351,9 @@ public class LapPosition : MonoBehaviour
         #endregion TimerResult
     }
 
-    void func1()
+    void WinByKnockout()
     {
-       // The "winorretry" value of 1 is read by the ending screen as a win. func5 stores 0.
+       // The "winorretry" value of 1 is read by the ending screen as a win. Fail stores 0.
        PlayerPrefs.SetInt("winorretry",1);
         // LoadScene finishes at the end of the frame, so the PlayerPrefs writes that follow still
         // run.
@@ -372,7 +370,7 @@ public class LapPosition : MonoBehaviour
         }
 
     }
-    void func2()
+    void WinLastByKnockout()
     {
        
         SceneManager.LoadScene("StartScreen");
@@ -388,9 +386,9 @@ public class LapPosition : MonoBehaviour
         }
     }
     /// <summary>
-    /// Does the same as func1. It is used by the lap and timer wins.
+    /// Does the same as WinByKnockout. It is used by the lap and timer wins.
     /// </summary>
-    void func3()
+    void Win()
     {
         PlayerPrefs.SetInt("winorretry", 1);
         SceneManager.LoadScene("EndingScreen");
@@ -404,7 +402,7 @@ public class LapPosition : MonoBehaviour
         }
 
     }
-    void func4()
+    void WinLast()
     {
        
         SceneManager.LoadScene("StartScreen");
@@ -417,7 +415,7 @@ public class LapPosition : MonoBehaviour
             PlayerPrefs.SetInt("levelNumberDesert", PlayerPrefs.GetInt("levelNumberDesert"));
         }
     }
-    void func5()
+    void Fail()
     {
         PlayerPrefs.SetInt("winorretry", 0);
         SceneManager.LoadScene("EndingScreen");
@@ -495,7 +493,7 @@ public class LapPosition : MonoBehaviour
                                 WinorFail.SetActive(true);
                                 WFText.text = "YOU WIN THIS RACE";
                                 lapNumb.gameObject.SetActive(false);
-                                Invoke("func3", 3);
+                                Invoke("Win", 3);
                             }
                             else if (PlayerPrefs.GetInt("LevelNumber") == 16 || PlayerPrefs.GetInt("levelNumberDesert") == 16)
                             {
@@ -503,7 +501,7 @@ public class LapPosition : MonoBehaviour
                                 WinorFail.SetActive(true);
                                 WFText.text = "YOU WIN THIS RACE";
                                 lapNumb.gameObject.SetActive(false);
-                                Invoke("func4", 3);
+                                Invoke("WinLast", 3);
                             }
                         }
                         else
@@ -512,7 +510,7 @@ public class LapPosition : MonoBehaviour
                             WinorFail.SetActive(true);
                             WFText.text = "YOU FAILED";
                             lapNumb.gameObject.SetActive(false);
-                            Invoke("func5", 3);
+                            Invoke("Fail", 3);
                         }
                     }
                  }
