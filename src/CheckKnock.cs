@@ -3,8 +3,8 @@ using UnityEngine.UI;
 
 public class CheckKnock : MonoBehaviour {
 	public Text knock;
-	int i;
-	int j;
+	int entries;
+	int entriesToKnock;
 	int winorretry;
 	GameObject[] AICars;
 	public GameObject WinorFail;
@@ -19,23 +19,23 @@ public class CheckKnock : MonoBehaviour {
 	void Update () {
 		//Find objects with tag "Vehicle"
 		AICars = GameObject.FindGameObjectsWithTag("Vehicle");
-		// The trigger count needed for a knockout: with 3 vehicles j is 4, so every fourth entry
-		// knocks out the vehicle entering.
-		j = AICars.Length+1;
+		// The trigger count needed for a knockout: with 3 vehicles entriesToKnock is 4, so every
+		// fourth entry knocks out the vehicle entering.
+		entriesToKnock = AICars.Length+1;
 	}
 
-	void func(){
+	void Fail(){
 		PlayerPrefs.SetInt("winorretry",0);
 		Application.LoadLevel("EndingScreen");
 	}
 
 	void OnTriggerEnter(Collider other){
 		if (other.gameObject.tag == "Vehicle" || other.gameObject.tag == "Player") {
-			i++;
+			entries++;
 			// The counter resets after each knockout. A deactivated vehicle drops out of the tag
-			// search, which lowers j on the next frame.
-			if(i == j){
-				knock.text = i+" One ";
+			// search, which lowers entriesToKnock on the next frame.
+			if(entries == entriesToKnock){
+				knock.text = entries+" One ";
 				if(other.gameObject.tag == "Vehicle"){
 					other.gameObject.SetActive(false);
 				}else if(other.gameObject.tag == "Player"){
@@ -44,9 +44,9 @@ public class CheckKnock : MonoBehaviour {
 					WFText.text = "YOU ARE KNOCKOUT";
 					// Waits 3 seconds with the fail panel up, then records the loss and loads the
 					// ending screen. The target is called by name.
-					Invoke("func",3f);
+					Invoke("Fail",3f);
 				}
-				i=0;
+				entries=0;
 			}
 		}
 	}

@@ -12,10 +12,10 @@ public class management : MonoBehaviour
 	{
 		BoostShow.SetActive (true);
 		gameObject.GetComponent<Rigidbody> ().velocity = transform.forward * 50;
-		Invoke ("func", 5);
+		Invoke ("HideBoost", 5);
 	}
 
-	void func ()
+	void HideBoost ()
 	{
 		BoostShow.SetActive (false);
 	}
