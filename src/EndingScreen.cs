@@ -10,15 +10,15 @@ public class EndingScreen : MonoBehaviour {
 	public GameObject imageComplete;
 	public GameObject loadImage;
 	public AudioSource button;
-	public static bool levelbool=false;
+	public static bool openLevelList=false;
     /// <summary>
     /// Static, so it survives scene loads and counts visits to this screen. An ad plays when it
     /// passes 1 and then resets: visit 2 shows one, visit 3 does not, visit 4 does.
     /// </summary>
-    public static int win = 0;
+    public static int visits = 0;
 	// Use this for initialization
 	void Start () {
-        win++;
+        visits++;
 	    // ADSUNLOCK 0 (also the value when the key is missing) means ads are shown.
 	    if(PlayerPrefs.GetInt("ADSUNLOCK") == 0)
         {
@@ -36,9 +36,9 @@ public class EndingScreen : MonoBehaviour {
 			nextBtn.SetActive(false);
 			imageFailed.SetActive(true);
 			imageComplete.SetActive(false);
-            if (PlayerPrefs.GetInt("ADSUNLOCK") == 0 && win > 1) {
+            if (PlayerPrefs.GetInt("ADSUNLOCK") == 0 && visits > 1) {
              
-                win = 0;
+                visits = 0;
                 // Unity Ads is tried first, and AdMob is used only if it has nothing ready.
                 if (Advertisement.IsReady())
                 {
@@ -57,9 +57,9 @@ public class EndingScreen : MonoBehaviour {
 			nextBtn.SetActive(true);
 			imageFailed.SetActive(false);
 			imageComplete.SetActive(true);
-            if (PlayerPrefs.GetInt("ADSUNLOCK") == 0 && win > 1)
+            if (PlayerPrefs.GetInt("ADSUNLOCK") == 0 && visits > 1)
             {
-                win = 0;
+                visits = 0;
                 if (Advertisement.IsReady())
                 {
                     Advertisement.Show();
@@ -109,7 +109,7 @@ public class EndingScreen : MonoBehaviour {
 		PlayerPrefs.SetInt("DestroyBackground",1);
 		Application.LoadLevel ("StartScreen");
 		// Static, so the flag is still readable after the scene load that was just started.
-		levelbool = true;
+		openLevelList = true;
 		if(PlayerPrefs.GetInt("ADSUNLOCK") == 0)
 		{
 			// Puts back the small top banner for the start screen in place of the medium

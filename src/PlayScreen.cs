@@ -27,8 +27,8 @@ public class PlayScreen : MonoBehaviour
 		}
 		// A flag set by EndingScreen means the player came back from a race. In that case it
 		// returns straight to the level list of the last terrain instead of the start screen.
-		if (EndingScreen.levelbool) {
-			EndingScreen.levelbool = false;
+		if (EndingScreen.openLevelList) {
+			EndingScreen.openLevelList = false;
 			// An EnvNumb of 1 means desert and 0 means forest, as set in SandEnvior and
 			// forestEnvior.
 			if (PlayerPrefs.GetInt ("EnvNumb") == 1) {
@@ -42,7 +42,7 @@ public class PlayScreen : MonoBehaviour
 			}
 			
 		} else {
-			func1 ();
+			ShowStart ();
 		}
 		if (PlayerPrefs.GetInt ("ADSUNLOCK") == 0) {
 			admob.Admob.Instance ().removeBanner ("defaultBanner");	
@@ -67,7 +67,7 @@ public class PlayScreen : MonoBehaviour
 	{
 	}
 
-	void func1 ()
+	void ShowStart ()
 	{
 		LoadingCanvas.enabled = false;
 		StartCanvas.enabled = true;

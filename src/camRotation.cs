@@ -30,7 +30,7 @@ public class camRotation : MonoBehaviour
 		AICars = GameObject.FindGameObjectsWithTag ("Vehicle");
 
 		// A zero delay still defers the call until after Start has finished.
-		Invoke ("RccActive", 0f);
+		Invoke ("StartCountdown", 0f);
 	}
 
 	void Update ()
@@ -39,7 +39,7 @@ public class camRotation : MonoBehaviour
 		transform.LookAt (target.transform.position);
 	}
 
-	void RccActive ()
+	void StartCountdown ()
 	{				
 		StartCoroutine ("StartingGame");
 	}

@@ -35,10 +35,10 @@ public class MenuTests : Play
 	public void AfterNextLevelTheMenuOpensTheLastTerrainsLevelList ()
 	{
 		PlayerPrefs.SetInt ("EnvNumb", 1);
-		EndingScreen.levelbool = true;
+		EndingScreen.openLevelList = true;
 		Engine.Load ("StartScreen");
 		Assert.True (On ("LevelCanvas") && !On ("StartCanvas") && Active ("LevelDesert") && !Active ("LevelForest"));
-		Assert.False (EndingScreen.levelbool);
+		Assert.False (EndingScreen.openLevelList);
 	}
 
 	[Fact]

@@ -17,8 +17,8 @@ public abstract class Play
 		Time.timeScale = 1f;
 		Engine.quit = false;
 		Engine.Out = output;
-		EndingScreen.win = 0;
-		EndingScreen.levelbool = false;
+		EndingScreen.visits = 0;
+		EndingScreen.openLevelList = false;
 		admob.Admob.Instance ().banners.Clear ();
 		admob.Admob.Instance ().nativeBanners.Clear ();
 		admob.Admob.Instance ().interstitialReady = false;
